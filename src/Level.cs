@@ -118,6 +118,7 @@ public class Level : MonoBehaviour {
             if(PlayerPrefs.GetInt(i+1+"d",0)==1)
             if (GUI.Button(position[i], (i + 1) + string.Empty, gs1Star))
             {
+                 GameControl.currentLevel = i + 1;
                  // Scene index is i + 2 because index 0 is the menu, so level 1 loads scene 2; the
                  // build order must keep this offset.
                  Application.LoadLevel(i + 2);
@@ -125,16 +126,19 @@ public class Level : MonoBehaviour {
             if(PlayerPrefs.GetInt(i+1+"d",0)==2)
             if (GUI.Button(position[i], (i + 1) + string.Empty, gs2Star))
             {
+                GameControl.currentLevel = i + 1;
                 Application.LoadLevel(i + 2);
             }
             if(PlayerPrefs.GetInt(i+1+"d",0)==3)
             if (GUI.Button(position[i], (i + 1) + string.Empty, gs3Star))
             {
+                GameControl.currentLevel = i + 1;
                 Application.LoadLevel(i + 2);
             }
             if (PlayerPrefs.GetInt(i + 1 + "d", 0) == 4)
                 if (GUI.Button(position[i], (i + 1) + string.Empty, gsOpen))
                 {
+                    GameControl.currentLevel = i + 1;
                     Application.LoadLevel(i + 2);
                 }
         }
