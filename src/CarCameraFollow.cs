@@ -63,14 +63,13 @@ public class CarCameraFollow : MonoBehaviour {
             if (cameraState)//Sürüþ Yönünü göstermek için
             {
                 cameraState = false;
-                 // Quaternion x, y and z are passed here as Euler degrees, so this only makes a
-                 // small change to the rotation.
-                 transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y - 180, transform.rotation.z);
+                 // Turns the camera half a turn about y, back from the reverse view.
+                 transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y - 180, transform.eulerAngles.z);
             }
             else
             {
                 cameraState = true;
-                transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, transform.rotation.z);
+                transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
             }
         }
         

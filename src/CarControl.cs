@@ -109,16 +109,18 @@ public class CarControl : MonoBehaviour {
 
     void PedalControl()
     {
+        bool pedalsCleared = false;
         foreach (Touch touch in Input.touches)
         {
             if (!GameControl.EndGameState){
-                // Any held touch outside the steering wheel's strip first clears both pedals; the
-                // checks below then set them again. The pedals therefore reflect only the touches
-                // in the current frame.
-                if (!(touch.position.x > 10 && touch.position.x < SteeringWheelControl.wheelSizeCon + 10 && (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)))
+                // The first touch of the frame outside the steering wheel's held strip clears both
+                // pedals, once; the checks below then set them again. The pedals therefore reflect
+                // only the touches in the current frame.
+                if (!pedalsCleared && !(touch.position.x > 10 && touch.position.x < SteeringWheelControl.wheelSizeCon + 10 && (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)))
                 {
                     motor = 0;
                     brake = 0;
+                    pedalsCleared = true;
                 }
                 //Pedallarý idare etme kodlarý gaz pedalý iki durgulu bir iþlmeye sahiptir
                 //Gaz pedalý
@@ -162,10 +164,11 @@ public class CarControl : MonoBehaviour {
                 //Fren pedalý
                 if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)
                 {
-                    // The brake check tests only x, so any touch height in that column brakes.
+                    // Like the gas pedal's, these bounds mirror the brake rectangle drawn from the
+                    // bottom.
                     if (touch.position.x > Screen.width - 20 - pGasWidth - pBrakeWidth)
                     {
-                        if (touch.position.x < Screen.width - 10 - pGasWidth)
+                        if (touch.position.x < Screen.width - 10 - pGasWidth && touch.position.y > 10 && touch.position.y < 10 + pBrakeHeight)
                         {
                             brake = 1;
                         }

@@ -203,8 +203,8 @@ public class GameControl : MonoBehaviour {
 		float disX = Mathf.Abs(car.position.x-park.position.x);
 		float disZ = Mathf.Abs(car.position.z-park.position.z);	
 		// Parking is checked on X and Z only, so height does not matter. The car must be within
-		// proxDegree on both axes.
-		if(disX<proxDegree && disZ<proxDegree)
+		// proxDegree on both axes, before the game has ended by a crash or time-out.
+		if(!EndGameState && disX<proxDegree && disZ<proxDegree)
 			if(Mathf.Abs(car.rigidbody.velocity.magnitude) < 1 && topTime-rTime>3)
 			{
 				IsComplete = true;

@@ -20,7 +20,7 @@ public class Menu : MonoBehaviour {
 	public float rateHeight; 
 	Rect ratePosition;
 	
-	string soundButtonName = "Sound:On";
+	string soundButtonName = soundState ? "Sound:On" : "Sound:Off";
 	public float soundWidth; 
 	public float soundHeight;	
 	Rect soundPosition;

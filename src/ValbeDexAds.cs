@@ -11,11 +11,10 @@ public class ValbeDexAds : MonoBehaviour {
 	void Start () {
         adWidth *= Screen.width / Menu.scrWidth;
         adHeight *= Screen.height / Menu.scrHeight;
-        // The y position uses adWidth, not adHeight, so the buttons sit flush at the bottom only
-        // when both scale the same.
-        ad1Pos = new Rect(10f, Screen.height-adWidth-5f, adWidth, adHeight);
+        // Both buttons sit 5 px above the bottom edge.
+        ad1Pos = new Rect(10f, Screen.height-adHeight-5f, adWidth, adHeight);
         // The second button sits 3 px to the right of the first.
-        ad2Pos = new Rect(10f+adWidth+3f, Screen.height - adWidth-5f, adWidth, adHeight);
+        ad2Pos = new Rect(10f+adWidth+3f, Screen.height - adHeight-5f, adWidth, adHeight);
         gs1.normal.background = ad1Texture;
         gs2.normal.background = ad2Texture;
 

@@ -189,8 +189,8 @@ public class _GameControl : MonoBehaviour {
 		float cx = Mathf.Abs(car.position.x - park.position.x);
 		float cz = Mathf.Abs(car.position.z - park.position.z);
 		// x and z are checked separately, so the target is a square of half-width proxDegree.
-		// Height is ignored.
-		if(cx < proxDegree && cz < proxDegree)
+		// Height is ignored. A game already ended, as by a time-out, stays as it ended.
+		if(!EndGameState && cx < proxDegree && cz < proxDegree)
 		{
             // More than 3 whole seconds must have passed and speed must be under 1, so a car
             // resting on the spot at load cannot finish at once.

@@ -125,9 +125,10 @@ public class JobTests : IDisposable
         Assert.Equal(40, Get<WheelCollider>("rWC1").motorTorque);
         Do("up 0", "tap 757 210", "down 0 755 400", "wait 0.1"); // reverse gear
         Assert.Equal(-40, Get<WheelCollider>("fWC1").motorTorque);
-        Do("up 0", "down 1 660 440", "wait 0.1");
+        Do("down 1 660 440", "wait 0.1"); // brake while the gas is still held
         Assert.Equal(8, Get<Light>("ArkaLamba1").intensity);
-        Do("up 1", "down 2 85 330", "move 2 150 395", "wait 0.1"); // a quarter turn right
+        Assert.Equal(-40, Get<WheelCollider>("fWC1").motorTorque);
+        Do("up 0", "up 1", "down 2 85 330", "move 2 150 395", "wait 0.1"); // a quarter turn right
         Assert.Equal(7.5, Get<CarControl>("Car").steer, 2);
         Do("up 2", "wait 0.1");
         Assert.Equal(0, Get<CarControl>("Car").steer);
@@ -155,8 +156,9 @@ public class JobTests : IDisposable
     public void TimeOutFailsAndOnlyRestartLoads()
     {
         StartLevel1();
-        Do("wait 51.5");
+        Do("wait 51.5", "put Car 0 0 12", "wait 1"); // parked after the time ran out
         Assert.Contains("try again ", Buttons);
+        Assert.Equal(0, PlayerPrefs.GetInt("2d"));
         Do("tap 529 280", "tap 446 280"); // Next, Restart
         Assert.Equal(new[] { "load 2 Level1", "load 2 Level1" }, reports.TakeLast(2));
     }
