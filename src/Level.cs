@@ -142,10 +142,10 @@ public class Level : MonoBehaviour {
                     Application.LoadLevel(i + 2);
                 }
         }
-        GUI.Label(rightPosition1, "Complete Level : " + GameControl.currentLevel + string.Empty,lblStyle);
+        GUI.Label(rightPosition1, "Complete Level : " + GameControl.currentLevel,lblStyle);
         // The remaining count is 24 minus the completed count and becomes negative if currentLevel
         // exceeds 24.
-        GUI.Label(rightPosition2, "UnComplote Level :" + (levelSay-GameControl.currentLevel) + string.Empty,lblStyle);
+        GUI.Label(rightPosition2, "UnComplote Level :" + (levelSay-GameControl.currentLevel),lblStyle);
         GUI.Label(rightPosition3, "Next Level: " + (GameControl.currentLevel+1),lblStyle);
       }
 }

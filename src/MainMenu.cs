@@ -142,8 +142,7 @@ public class Menu : MonoBehaviour {
 		}
 		if(GUI.Button(ratePosition,"Rate",gsButton)){      
 			
-			string iosLink = "market://details?id=com.valdelor.desertcarpark";
-			Application.OpenURL(iosLink);
+			Application.OpenURL("market://details?id=com.valdelor.desertcarpark");
 			
 		}
 		if(GUI.Button(soundPosition,soundButtonName,gsButton)){

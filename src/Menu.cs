@@ -80,13 +80,11 @@ public class menu : MonoBehaviour {
         }
         if (GUI.Button(leftPosition3, "Rate",lblStyle))
         {
-            string reklamURL = "market://details?id=com.example.app";
-            Application.OpenURL(reklamURL);
+            Application.OpenURL("market://details?id=com.example.app");
         }
         if (GUI.Button(leftPosition4, "More Games",lblStyle))
         {
-            string moreAppsURL = "market://developer?id=Example+Studio";
-            Application.OpenURL(moreAppsURL);
+            Application.OpenURL("market://developer?id=Example+Studio");
         }
         if (GUI.Button(leftPosition5,"Quit",lblStyle))
         {

@@ -28,13 +28,11 @@ public class ValbeDexAds : MonoBehaviour {
     {
         if(GUI.Button(ad1Pos,string.Empty, gs1))
         {
-            string reklamURL = "market://details?id=com.example.otherapp";
-            Application.OpenURL(reklamURL);
+            Application.OpenURL("market://details?id=com.example.otherapp");
         }
         if(GUI.Button(ad2Pos,string.Empty, gs2))
         {
-            string moreAppsURL = "http://promo.example/ad1.html";
-            Application.OpenURL(moreAppsURL);
+            Application.OpenURL("http://promo.example/ad1.html");
         }
     }
 }

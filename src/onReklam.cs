@@ -32,7 +32,7 @@ public class onReklam : MonoBehaviour {
             yield return guiwww;
             myText = guiwww.text;
             reklamDownload = false;
-            reklamAd = myText.ToString();
+            reklamAd = myText;
         }
         adWidth *= Screen.width / Menu.scrWidth;
         adHeight *= Screen.height / Menu.scrHeight;
@@ -52,8 +52,7 @@ public class onReklam : MonoBehaviour {
             if (GUI.Button(ad1Pos, string.Empty, gs1))
             { 
                 durum = false;
-                string link = "market://details?id=" + myText;
-                Application.OpenURL(link);
+                Application.OpenURL("market://details?id=" + myText);
             }
 
             if (GUI.Button(ad2Pos, string.Empty, gs2))
