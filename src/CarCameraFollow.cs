@@ -21,8 +21,8 @@ public class CarCameraFollow : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         //Kamera Posisyonu
-        cCameraWidth *= Screen.width / 800f;
-        cCameraHeight *= Screen.height / 480f;
+        cCameraWidth *= Screen.width / Menu.scrWidth;
+        cCameraHeight *= Screen.height / Menu.scrHeight;
         cCameraPosition = new Rect(10, 10, cCameraWidth, cCameraHeight);
         car = GameObject.Find("Car").transform;
         KameraTakip = GameObject.Find("KameraTakip").transform;
