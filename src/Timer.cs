@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public class Timer : MonoBehaviour {
     private float timeCount = 30f;
