@@ -14,7 +14,7 @@ public class CarCameraFollow : MonoBehaviour {
     Transform car;
     Transform KameraTakip;
 
-    private bool cameraState=false; //Sürüþ Yönünü göstermek için
+    private bool cameraState=false; //Sürüş Yönünü göstermek için
     //Kamera posisyonu
     public float cCameraWidth = 70,cCameraHeight=70;
     private Rect cCameraPosition;
@@ -34,7 +34,7 @@ public class CarCameraFollow : MonoBehaviour {
         float wantedRotationAngle = car.eulerAngles.y;
         float wantedHeight = car.position.y + height;
         float currentRotationAngle = transform.eulerAngles.y;
-        if (cameraState)//Sürüþ Yönünü göstermek için
+        if (cameraState)//Sürüş Yönünü göstermek için
         {
             // In reverse view the lerp starts from the opposite heading, so the camera settles
             // behind the car's back.
@@ -59,8 +59,8 @@ public class CarCameraFollow : MonoBehaviour {
     {
         if (GUI.Button(cCameraPosition, string.Empty, gsCamera))
         {
-            rotationDamping = -rotationDamping;//Kamerayý Çevirmek için
-            if (cameraState)//Sürüþ Yönünü göstermek için
+            rotationDamping = -rotationDamping;//Kamerayı Çevirmek için
+            if (cameraState)//Sürüş Yönünü göstermek için
             {
                 cameraState = false;
                  // Turns the camera half a turn about y, back from the reverse view.

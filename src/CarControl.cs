@@ -11,7 +11,7 @@ public class CarControl : MonoBehaviour {
     public Texture2D vRTexture;
     private Rect vRPosition;
     public float vRWidth = 65, vRHeight = 140;
-    //Aþaðýda iki arka iki önde toplam dört tekerlek göstergesi var.
+    //Aşağıda iki arka iki önde toplam dört tekerlek göstergesi var.
     WheelCollider frontWheel1, frontWheel2, rearWheel1, rearWheel2;
     GameObject frontW1, frontW2, backW1, backW2; //Bunlarin uzerinde transform degerleriyle oynayacagiz.
     float motor; //Motorun donus (ivmesi) degeri bu degere gore Z ekseninde ilerliyecegiz.
@@ -33,7 +33,7 @@ public class CarControl : MonoBehaviour {
         backW1 = GameObject.Find("rW1");
         backW2 = GameObject.Find("rW2");
 
-        //Pedallaýn ekrana yerleþimini ve doðru gözükme bylumlerini aþaðýdaki kodlarda kontrol ediyoruz.
+        //Pedallaın ekrana yerleşimini ve doğru gözükme bylumlerini aşağıdaki kodlarda kontrol ediyoruz.
         pGasWidth *= Screen.width / Menu.scrWidth;
         pGasHeight *= Screen.height / Menu.scrHeight;
         pBrakeWidth *= Screen.width / Menu.scrWidth;
@@ -47,7 +47,7 @@ public class CarControl : MonoBehaviour {
         pBrakePosition = new Rect(Screen.width - pGasWidth - 20f - pBrakeWidth, Screen.height - pBrakeHeight - 10f, pBrakeWidth, pBrakeHeight);
         vDPosition = new Rect(Screen.width - vDWidth - 10f, Screen.height - vDHeight - pGasHeight-30f, vDWidth, vDHeight);
         vRPosition = new Rect(Screen.width - vRWidth - 10f, Screen.height - vRHeight - pGasHeight - 30f, vRWidth, vRHeight);
-        //Pedal ve vites kodlarý bitiþ
+        //Pedal ve vites kodları bitiş
         
 	}
 	// Update is called once per frame
@@ -79,7 +79,7 @@ public class CarControl : MonoBehaviour {
             rearWheel1.brakeTorque = 60;
             rearWheel2.brakeTorque = 60;
         }
-        //Ön ve arka frenler sýfýr durumunda ve oyun bitmemiþkenyavaþlatma 35 olarak ekliyorum.
+        //Ön ve arka frenler sıfır durumunda ve oyun bitmemişkenyavaşlatma 35 olarak ekliyorum.
         if (motor == 0 && brake == 0 && !GameControl.EndGameState)
         {
             rearWheel1.brakeTorque = 35;
@@ -90,7 +90,7 @@ public class CarControl : MonoBehaviour {
         frontW2.transform.localRotation = Quaternion.Euler(wheelXrotation, steer, 0);
         backW1.transform.localRotation = Quaternion.Euler(wheelXrotation, 0, 0);
         backW2.transform.localRotation = Quaternion.Euler(wheelXrotation, 0, 0);
-        //Aracýn Arka Ýþýklarinin kontrolu
+        //Aracın Arka İşıklarinin kontrolu
         if (brake > 0.1f || brake < -0.1f)
         {
             GameObject.Find("ArkaLamba1").transform.light.intensity = 8;
@@ -101,10 +101,10 @@ public class CarControl : MonoBehaviour {
             GameObject.Find("ArkaLamba1").transform.light.intensity = 0;
             GameObject.Find("ArkaLamba2").transform.light.intensity = 0;
         }
-        ///Aracýn Arka Ýþýklarinin kontrolu bitiþ
-        /// Aracýn içindeki motor sese göre olan pitch deðerleri
+        ///Aracın Arka İşıklarinin kontrolu bitiş
+        /// Aracın içindeki motor sese göre olan pitch değerleri
         transform.audio.pitch = (rigidbody.velocity.magnitude * 0.28f + 3) * 0.15f;
-        //Motorun bitiþ deðeri
+        //Motorun bitiş değeri
 	}
 
     void PedalControl()
@@ -122,8 +122,8 @@ public class CarControl : MonoBehaviour {
                     brake = 0;
                     pedalsCleared = true;
                 }
-                //Pedallarý idare etme kodlarý gaz pedalý iki durgulu bir iþlmeye sahiptir
-                //Gaz pedalý
+                //Pedalları idare etme kodları gaz pedalı iki durgulu bir işlmeye sahiptir
+                //Gaz pedalı
                 if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)
                 {
                     // Touch y counts from the bottom of the screen, while GUI Rect y counts from
@@ -160,8 +160,8 @@ public class CarControl : MonoBehaviour {
                         }
                     }
                 }
-                //Gaz pedalý bitiþ
-                //Fren pedalý
+                //Gaz pedalı bitiş
+                //Fren pedalı
                 if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)
                 {
                     // Like the gas pedal's, these bounds mirror the brake rectangle drawn from the
@@ -185,9 +185,9 @@ public class CarControl : MonoBehaviour {
                         }
                     }
                 }
-                //Fren pedalý bitiþ
+                //Fren pedalı bitiş
             
-                //Vites kodlarý
+                //Vites kodları
                 if (touch.phase == TouchPhase.Began)
                 {
                     if (touch.position.x > Screen.width - 10 - vDWidth)
@@ -216,7 +216,7 @@ public class CarControl : MonoBehaviour {
                         }
                     }
                 }
-                //Vites kodlarý bitiþ
+                //Vites kodları bitiş
             }
         }
     }
@@ -224,7 +224,7 @@ public class CarControl : MonoBehaviour {
     void OnCollisionEnter(Collision col)
     {
         // Only objects named exactly "Barriar" or "E" end the run as a failure.
-        if ((col.gameObject.name == "Barriar") || (col.gameObject.name == "E")) //"E" isim verilmesinin sebebi scene içindeki binalar ptototype binalar olduðu için bu bütün binaibi kapsayacak isimdir.
+        if ((col.gameObject.name == "Barriar") || (col.gameObject.name == "E")) //"E" isim verilmesinin sebebi scene içindeki binalar ptototype binalar olduğu için bu bütün binaibi kapsayacak isimdir.
         {
             // The sound is not restarted while it is already playing, so repeated contacts do not
             // stack it.

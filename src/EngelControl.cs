@@ -3,11 +3,11 @@ using UnityEngine;
 public class EngelControl : MonoBehaviour {
 
     private float gDeger;//geriye vektör
-    private float timer = 2f;//engelin alacaðý state süresi kontrol için.
-    private float deger = 0.01f;//deðer her saniye bulunduðu durumda gDeger kadar artar override edilir.
-    private int dTuru=1;//deðerin pozitifmi negatifmi olacaðý
+    private float timer = 2f;//engelin alacağı state süresi kontrol için.
+    private float deger = 0.01f;//değer her saniye bulunduğu durumda gDeger kadar artar override edilir.
+    private int dTuru=1;//değerin pozitifmi negatifmi olacağı
 
-    public float katsayi = 1f;//dönüþ hýzý*hýzý=ivmesi
+    public float katsayi = 1f;//dönüş hızı*hızı=ivmesi
 	// Use this for initialization
 	void Start () {
 	}

@@ -8,8 +8,8 @@ public class Level : MonoBehaviour {
     private Rect homePosition;
     private Rect[] position;
     
-    int levelSay = 24; //oyundaki toplam bölüm sayýsý.
-    int levelSayMod = 6;//oyundaki menü butonlarýnýn arasmý (ör:0,6,12,18).
+    int levelSay = 24; //oyundaki toplam bölüm sayısı.
+    int levelSayMod = 6;//oyundaki menü butonlarının arasmı (ör:0,6,12,18).
     public float width = 120f, height = 120f;
     //Right Label
     private float startWidth = 150f;
@@ -67,8 +67,8 @@ public class Level : MonoBehaviour {
         // otherwise no level could ever be started.
         if (PlayerPrefs.GetInt("1d", 0) == 0)
         {
-            //Level butonlarý joystick için ilk sefer 1(scene) rakamý Open olarak ayarlanýr kullanýcý sonraki scenelere eriþmek için
-            //ilk sceneyi görmeli ve braine playerprefs ile Open moduna geçmeli,oyun bittiðinde bunlarý deðiþtirebilir.Oyun tamamen levellarda ilerlemeli temel iþlem bu.
+            //Level butonları joystick için ilk sefer 1(scene) rakamı Open olarak ayarlanır kullanıcı sonraki scenelere erişmek için
+            //ilk sceneyi görmeli ve braine playerprefs ile Open moduna geçmeli,oyun bittiğinde bunları değiştirebilir.Oyun tamamen levellarda ilerlemeli temel işlem bu.
             PlayerPrefs.SetInt("1d", 4);
         }
         // Uses the already-scaled button size, so it must stay after the scaling lines above.

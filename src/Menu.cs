@@ -11,14 +11,14 @@ public class menu : MonoBehaviour {
     public GUIStyle lblStyle;
     public Texture2D t2;
     // Use this for initialization
-    //Bu oyun 800x480 boyutlarýnda android için tasarlanmýþtýr bu rakamlarý çözünürlüðünüze göre ayarlamanýz çok sýkýntý yaratmayacaktýr.
+    //Bu oyun 800x480 boyutlarında android için tasarlanmıştır bu rakamları çözünürlüğünüze göre ayarlamanız çok sıkıntı yaratmayacaktır.
     public static float scrWidth = 800, scrHeight = 480;
     void Start()
     {
-        //Butonlarýn fontunu telefonun ekran boyutuna göre ayarlamak kullanýþlý olughundan koda ekliyorum.
+        //Butonların fontunu telefonun ekran boyutuna göre ayarlamak kullanışlı olughundan koda ekliyorum.
         gsButton.fontSize = Screen.width / 25;
         lblStyle.fontSize = Screen.width / 25;
-        //Levellarýn derecelendirmeleri
+        //Levelların derecelendirmeleri
 
         PlayerPrefs.SetInt("1", 50);
         // These values are written on every menu start, so they overwrite anything stored under
